@@ -22,12 +22,10 @@ public class UiManager : MonoBehaviour {
 				ArrowWindow.SetActive (true);
 				bows.SetActive (false);
 				arrows.SetActive (true);
-				// Opening the arrow window always shows the first arrow model, whatever index is
-				// stored.
-				ArrowNo [0].SetActive (true);
-				ArrowNo [1].SetActive (false);
-				ArrowNo [2].SetActive (false);
-				ArrowNo [3].SetActive (false);
+				for (int i = 0; i < ArrowNo.Length; i++)
+				{
+						ArrowNo [i].SetActive (i == arrow);
+				}
 
 		}
 

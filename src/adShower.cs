@@ -22,12 +22,6 @@ public class adShower : MonoBehaviour {
 	
 		}
 
-		void Awake()
-		{
-		// Awake and Start both start the coroutine, so two interstitial requests are made.
-		StartCoroutine(ShowAd());
-		}
-
 		IEnumerator ShowAd()
 		{
 			yield return new WaitForSeconds (1f);

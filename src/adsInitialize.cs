@@ -22,9 +22,12 @@ public class adsInitialize : MonoBehaviour {
 		// Ads are skipped when the adsBlock preference holds the exact string "yes".
 		if(PlayerPrefs.GetString("adsBlock")!="yes")
 		{
+			AdsManager.ShowBanner ();
 		}
 		if(once && PlayerPrefs.GetString("adsBlock")!="yes")
 		{
+			once=false;
+			AdsManager.ShowAdmobInterstitial ();
 		}
 	}
 	public void share()
