@@ -89,7 +89,7 @@ namespace UnityEngine
 			copy.transform.localPosition = transform.localPosition;
 			copy.transform.rotation = transform.rotation;
 			foreach (var component in components.Where (c => !(c is Transform))) {
-				var clone = (Component)component.Clone ();
+				var clone = component.Clone ();
 				clone.gameObject = copy;
 				if (clone is MonoBehaviour script)
 					script.awake = script.started = false;
@@ -113,9 +113,9 @@ namespace UnityEngine
 			set { gameObject.name = value; }
 		}
 
-		internal object Clone ()
+		internal Component Clone ()
 		{
-			return MemberwiseClone ();
+			return (Component)MemberwiseClone ();
 		}
 	}
 
